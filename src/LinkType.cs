@@ -1,0 +1,8 @@
+namespace JalbeRex.Application.Components
+{
+    public enum LinkType
+    {
+        Outlook,
+        Owa
+    }
+}
