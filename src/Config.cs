@@ -163,13 +163,13 @@ namespace JalbeRex.Application.Components
             get
             {
                 ConfigurationManager.RefreshSection("customerInfo");
-                var userConfigInfoSection = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).GetSection("customerInfo") as CustomerInfoSection;
-                if (userConfigInfoSection == null)
+                var customerInfoSection = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).GetSection("customerInfo") as CustomerInfoSection;
+                if (customerInfoSection == null)
                 {
                     throw new ConfigurationErrorsException("Configuration error section \"customerInfo\".");
                 }
 
-                return userConfigInfoSection.Customers.Cast<CustomerElement>().Select(x => new Customer()
+                return customerInfoSection.Customers.Cast<CustomerElement>().Select(x => new Customer()
                 {
                     Key = x.CustomerKey,
                     UserName = x.UserName,
