@@ -197,8 +197,8 @@ namespace JalbeRex.Application.Components
                     AccessPoint = x.AccessPoint,
                     CustomerKey = x.CustomerKey,
                     VipScore = string.IsNullOrWhiteSpace(x.VipScore) ? "0" : x.VipScore,
-                    idFormat = string.IsNullOrWhiteSpace(x.IdFormat) ? IdFormat.HexEntryId : (IdFormat)Enum.Parse(typeof(IdFormat), x.IdFormat.ToString()),
-                    LinkType = (LinkType)Enum.Parse(typeof(LinkType), x.LinkType.ToString()),
+                    idFormat = string.IsNullOrWhiteSpace(x.IdFormat) ? IdFormat.HexEntryId : (IdFormat)Enum.Parse(typeof(IdFormat), x.IdFormat),
+                    LinkType = (LinkType)Enum.Parse(typeof(LinkType), x.LinkType),
                 }).ToList();
             }
         }
